@@ -10,8 +10,6 @@ namespace Oanquan {
         
         private bool _contentLoaded;
 
-        private global::Microsoft.Phone.Controls.PhoneApplicationFrame rootFrame;
-
         /// <summary>
         /// InitializeComponent
         /// </summary>
@@ -28,9 +26,7 @@ namespace Oanquan {
         /// Provides easy access to the root frame of the Phone Application.
         /// </summary>
         /// <returns>The root frame of the Phone Application.</returns>
-        public global::Microsoft.Phone.Controls.PhoneApplicationFrame RootFrame {
-            get => rootFrame; private set => rootFrame = value;
-        }
+        public global::Microsoft.Phone.Controls.PhoneApplicationFrame RootFrame { get; private set; }
         
         private bool phoneApplicationInitialized = false;
         
