@@ -50,11 +50,9 @@ namespace Oanquan
         {
             string strBaseDir = string.Empty;
 
-            string delimStr = "/";
-            char[] delimiter = delimStr.ToCharArray();
             // The last part is the file name, so the loop below builds folders only.
             // "CT/images/a.png" creates CT, then CT/images.
-            string[] dirsPath = fileName.Split(delimiter);
+            string[] dirsPath = fileName.Split('/');
 
             //Get the IsoStore.
             IsolatedStorageFile isStore = IsolatedStorageFile.GetUserStoreForApplication();
@@ -124,9 +122,7 @@ namespace Oanquan
         {
             try
             {
-                StreamResourceInfo sri = null;
-                Uri uri = new Uri(szFrom, UriKind.Relative);
-                sri = Application.GetResourceStream(uri);
+                StreamResourceInfo sri = Application.GetResourceStream(new Uri(szFrom, UriKind.Relative));
                 // A resource missing from the package gives null, and no file is written for it.
                 if (sri != null)
                 {
@@ -175,9 +171,7 @@ namespace Oanquan
 
                 // The game runs on scripts, so this is set before navigating.
                 webBrowser1.IsScriptEnabled = true;
-                var uri = "CT/index.html";
-                var navUri = new Uri(uri, UriKind.Relative);
-                webBrowser1.Navigate(navUri);
+                webBrowser1.Navigate(new Uri("CT/index.html", UriKind.Relative));
             }
             catch (Exception ex)
             {
